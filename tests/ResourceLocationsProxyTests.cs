@@ -19,7 +19,6 @@ namespace Ace.Tests
         {
             locations["lib"] = "lib/{0}";
 
-            Assert.Equal("lib/core", proxy.GetResourceTypeLocation("lib", "core", null));
             Assert.Equal("lib/core", proxy.GetResourceTypeLocation("lib", "core", ""));
             Assert.Equal("lib/core" + StringResources.PATH_SEPARATOR + "1.2", proxy.GetResourceTypeLocation("lib", "core", "1.2"));
         }

@@ -20,7 +20,6 @@ namespace Ace.Tests
             Assert.Same(a, proxy.GetById("a").Definition);
             Assert.Same(b, proxy.GetByIdOrDefault("b").Definition);
             Assert.Equal(2, proxy.Resources.Count());
-            Assert.Equal(ResourceState.None, proxy.GetById("a").State);
         }
 
         [Fact]

@@ -85,8 +85,9 @@ namespace Ace.Tests
             proxy.AddRange(new[] { new TestDefinition("a", "ok", "x"), new TestDefinition("x", "bad") });
 
             Load("a");
+            Load("a");
 
-            Assert.Equal(new[] { "started", "error a", "failed" }, events);
+            Assert.Equal(new[] { "started", "error a", "failed", "started", "error a", "failed" }, events);
         }
 
         [Fact]

@@ -110,12 +110,13 @@ namespace Ace.ResourceLoading
             res.Fetch();
 
             // Dependencies are requested with no callbacks; their progress shows up only through
-            // this resource's own state checks.
+            // this resource's own state checks. One that fails at once errors this resource, whose
+            // handler then removes its token and runs its failed callbacks.
             foreach (var dependency in res.Definition.Dependencies)
             {
                 if (!PerformLoadResource(dependency, null, null))
                 {
-                    ActionUtils.InvokeSafely(failedCallback);
+                    res.Error();
                     return false;
                 }
             }

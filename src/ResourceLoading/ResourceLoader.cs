@@ -144,10 +144,10 @@ namespace Ace.ResourceLoading
                     res.OnStateChanged -= PerformLoadResource;
                     if (resourceLoaderTokens.ContainsKey(res.Definition.Id))
                     {
-                        var resourceCallbackSuit = resourceLoaderTokens[res.Definition.Id];
+                        var resourceLoaderToken = resourceLoaderTokens[res.Definition.Id];
                         resourceLoaderTokens.Remove(res.Definition.Id);
                         logger.Error(StringResources.RESOURCE_FAILED_LOAD, StringResources.RESOURCE_LOAD_TAG, res.Definition.Id);
-                        resourceCallbackSuit.InvokeFailedCallback();
+                        resourceLoaderToken.InvokeFailedCallback();
                     }
 
                     break;
@@ -189,10 +189,10 @@ namespace Ace.ResourceLoading
                     res.OnStateChanged -= PerformLoadResource;
                     if (resourceLoaderTokens.ContainsKey(res.Definition.Id))
                     {
-                        var resourceCallbackSuit = resourceLoaderTokens[res.Definition.Id];
+                        var resourceLoaderToken = resourceLoaderTokens[res.Definition.Id];
                         resourceLoaderTokens.Remove(res.Definition.Id);
                         logger.Info(StringResources.RESOURCE_SUCCESS_LOAD, StringResources.RESOURCE_LOAD_TAG, res.Definition.Id);
-                        resourceCallbackSuit.InvokeSuccessCallback();
+                        resourceLoaderToken.InvokeSuccessCallback();
                     }
 
                     break;

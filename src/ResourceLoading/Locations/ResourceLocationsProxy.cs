@@ -20,7 +20,7 @@ namespace Ace.ResourceLoading.Locations
         {
             // A resource type is first mapped to the key the locations store uses. Unmapped types
             // are used as the key unchanged.
-            var resourceTypeKey = GetStandartResourceTypeKey(resourceType);
+            var resourceTypeKey = GetStandardResourceTypeKey(resourceType);
             var resourceTypeLocation = GetTypeLocation(resourceTypeKey);
             // The configured path is a format string with the name in slot 0. For example,
             // "lib/{0}" with name "core" gives "lib/core". Other braces in the path make
@@ -49,7 +49,7 @@ namespace Ace.ResourceLoading.Locations
             return result;
         }
 
-        private string GetStandartResourceTypeKey(string resourceType)
+        private string GetStandardResourceTypeKey(string resourceType)
         {
             if (resourceType == StringResources.STATIC_RESOURCE)
             {
